@@ -1,0 +1,128 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the end-of-level screens. Each screen ends by freezing the game through setScore, so
+/// whatever closes it has to set Time.timeScale back to 1.
+/// </summary>
+public class GameCompleteScript : MonoBehaviour
+{
+    public GameObject levelcomp;
+    public GameObject levelfail;
+    public GameObject timeup;
+    public GameObject warning;
+    public GameObject NextBtn;
+    private Timer time;
+    public GameObject timer;
+    public GameObject score;
+    private int scre;
+    private int secnd;
+    private int min;
+    public SoundManager sound1;
+	// Use this for initialization
+	void Start ()
+	{
+        sound1 = GameObject.Find("Game play Sound").GetComponent<SoundManager>();
+        time = GameObject.Find("TimerEmptyObject").GetComponent<Timer>();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+    /// <summary>
+    /// Shows the score and sets Time.timeScale to 0. timeScale carries over into a reloaded scene,
+    /// so the buttons that load a scene reset it first.
+    /// </summary>
+    private void setScore(int scre)
+    {
+        score.SetActive(true);
+        score.GetComponent<Text>().text = scre + string.Empty;
+        Time.timeScale = 0f;
+    }
+
+
+    public void LevelComp()
+    {
+        sound1.stopbackgroundmusic();
+        MoPubAds.loadAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
+        MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
+        Debug.Log("level comp");
+        Rotation.stopsteer = false;
+        ExcavatorRotation.stopsteer = false;
+        levelcomp.SetActive(true);
+        timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
+        // With t = min*60 + secnd, score = 3t + (180 - t). For 1:30, t = 90 and the score is 270 +
+        // 90 = 360.
+        scre = ((min*60)+(secnd)) * 3 + (180 - ((min * 60) + (secnd)));
+        // Unlocks one more level per completion, and the check stops the count from growing past
+        // 11.
+        if (PlayerPrefs.GetInt("UnLockedLevels") <= 10)
+        {
+            int k = PlayerPrefs.GetInt("UnLockedLevels") + 1;
+            PlayerPrefs.SetInt("UnLockedLevels", k);
+        }
+        setScore(scre);
+        // This is checked before LevelNo is incremented below, so the Next button hides on level
+        // 10.
+        if (PlayerPrefs.GetInt("LevelNo") == 10)
+        {
+            NextBtn.SetActive(false);
+        }
+        Debug.Log("playerpref value in gamecomplete : " + PlayerPrefs.GetInt("LevelNo"));
+        // Stores the next level number. RestartbtnClicked steps it back when the player replays
+        // instead.
+        if (PlayerPrefs.GetInt("LevelNo") <= 10)
+        {
+            int a = PlayerPrefs.GetInt("LevelNo");
+            int b = a + 1;
+            Debug.Log("leve; num : " + b);
+            PlayerPrefs.SetInt("LevelNo", b);
+        }
+        sound1.playGameCompClip();
+    }
+
+    public void LevelFail()
+    {
+        MoPubAds.loadAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
+        MoPubAds.showAd(MoPubAds._interstitialOnGpEndId, MoPubAds._locGameOver);
+        sound1.stopbackgroundmusic();
+        Debug.Log("secnd : " + (int)time.sec);
+        Debug.Log("Mint : " + time.min);
+        secnd = (int)time.sec;
+        min = time.min;
+        Debug.Log("level fail");
+        Rotation.stopsteer = false;
+        ExcavatorRotation.stopsteer = false;
+        levelfail.SetActive(true);
+        timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
+        scre = 0;
+        setScore(scre);
+        sound1.playGameOverClip();
+    }
+
+    public void TimeUp()
+    {
+        Debug.Log("secnd : " + (int)time.sec);
+        Debug.Log("Mint : " + time.min);
+        secnd = (int)time.sec;
+        min = time.min;
+        Debug.Log("time up");
+        Rotation.stopsteer = false;
+        ExcavatorRotation.stopsteer = false;
+        timeup.SetActive(true);
+        timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
+        scre = 0;
+        setScore(scre);
+        sound1.stopbackgroundmusic();
+        sound1.playGameOverClip();
+    }
+
+    public void warningdialoge()
+    {
+        sound1.playClickSound();
+        warning.SetActive(false);
+        Time.timeScale = 1;
+    }
+}
