@@ -53,6 +53,8 @@ public class GameCompleteScript : MonoBehaviour
         ExcavatorRotation.stopsteer = false;
         levelcomp.SetActive(true);
         timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
+        secnd = (int)time.sec;
+        min = time.min;
         // With t = min*60 + secnd, score = 3t + (180 - t). For 1:30, t = 90 and the score is 270 +
         // 90 = 360.
         scre = ((min*60)+(secnd)) * 3 + (180 - ((min * 60) + (secnd)));

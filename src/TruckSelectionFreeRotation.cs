@@ -26,7 +26,7 @@ public class TruckSelectionFreeRotation : MonoBehaviour
 
     }
 
-    void OnCollsionEnter(Collision coll)
+    void OnCollisionEnter(Collision coll)
     {
 
         Debug.Log("game object tag : " + coll.gameObject.tag);

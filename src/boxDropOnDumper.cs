@@ -4,16 +4,18 @@ public class boxDropOnDumper : MonoBehaviour {
 
 	public int count;
 	public GameCompleteScript gamecond;
+	bool done;
 	void Start () {
 	
 	}
 	
 	// Update is called once per frame
 	void Update () {
-		// count never decreases, so from the fourth smallStone hit LevelComp is called on every
-		// frame.
-		if (count>=4)
+		// count never decreases, so done keeps LevelComp to a single call from the fourth
+		// smallStone hit on.
+		if (count>=4 && !done)
 		{
+			done = true;
 			gamecond.LevelComp();
 		}
 	}
