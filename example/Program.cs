@@ -54,7 +54,9 @@ static class Program
 		case "touch":
 		case "leave":
 			GameObject a = Need (w [1]), b = Need (w [2]);
-			if (a && b && w [0] == "touch") {
+			if (a && b && !(a.activeInHierarchy && b.activeInHierarchy)) {
+				Console.WriteLine ("an inactive object has no contacts");
+			} else if (a && b && w [0] == "touch") {
 				Engine.BeginContact (a, b);
 			} else if (a && b) {
 				Engine.EndContact (a, b);

@@ -172,6 +172,9 @@ namespace UnityEngine
 		public Transform parent {
 			get { return parentTransform; }
 			set {
+				if (value == parentTransform) {
+					return;
+				}
 				Vector3 p = position;
 				Quaternion r = rotation;
 				parentTransform?.children.Remove (this);
