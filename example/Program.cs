@@ -46,7 +46,8 @@ static class Program
 			}
 			break;
 		case "slide":
-			Slider slider = Need (w [1]) ? Need (w [1]).GetComponent<Slider> () : null;
+			GameObject handle = Need (w [1]);
+			Slider slider = handle ? handle.GetComponent<Slider> () : null;
 			if (slider) {
 				slider.value = Number (w [2]);
 			}

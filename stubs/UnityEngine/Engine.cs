@@ -20,9 +20,6 @@ namespace UnityEngine
 		static readonly List<Tuple<GameObject, GameObject>> triggers = new List<Tuple<GameObject, GameObject>> ();
 		static int frame;
 
-		// Exceptions that scripts threw; as in Unity, each is printed and the game goes on.
-		public static readonly List<Exception> errors = new List<Exception> ();
-
 		public static IEnumerable<GameObject> Objects { get { return objects; } }
 		// The last address that Application.OpenURL opened.
 		public static string OpenedURL { get; set; }
@@ -132,9 +129,10 @@ namespace UnityEngine
 
 		static void Contact (GameObject a, GameObject b, string message)
 		{
+			bool trigger = message.StartsWith ("OnTrigger");
 			if (a.activeInHierarchy && b.activeInHierarchy) {
-				a.SendMessage (message, message.StartsWith ("OnTrigger") ? (object)ColliderOf (b) : new Collision (b));
-				b.SendMessage (message, message.StartsWith ("OnTrigger") ? (object)ColliderOf (a) : new Collision (a));
+				a.SendMessage (message, trigger ? (object)ColliderOf (b) : new Collision (b));
+				b.SendMessage (message, trigger ? (object)ColliderOf (a) : new Collision (a));
 			}
 		}
 
@@ -171,9 +169,9 @@ namespace UnityEngine
 			return true;
 		}
 
+		// As in Unity, an exception that a script throws is printed and the game goes on.
 		static void Report (Exception e, string where)
 		{
-			errors.Add (e);
 			Console.WriteLine (e.GetType ().Name + " in " + where + ": " + e.Message);
 		}
 
