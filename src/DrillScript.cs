@@ -7,6 +7,7 @@ public class DrillScript : MonoBehaviour
 	public GameObject particles;
 	public stoneDestructor destruct;
 	bool drillnow = false;
+	bool timing = false;
 	/// <summary>
 	/// Static so other scripts can read it; Start resets it whenever the scene loads.
 	/// </summary>
@@ -63,7 +64,10 @@ public class DrillScript : MonoBehaviour
 		if (coll.gameObject.tag == "stone" && drillnow == true) {
 			particles.SetActive (true);
 			sound.drillSoundPlay ();
-			StartCoroutine (playParticles ());
+			if (!timing) {
+				timing = true;
+				StartCoroutine (playParticles ());
+			}
 		}
 
 	}

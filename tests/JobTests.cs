@@ -269,12 +269,13 @@ public class JobTests
 		Assert.False (Active ("DrillButton"));
 		Press ("DrillerExcavator", "StopAnimation");
 		Leave ("DrillerExcavator", "BigStone");
-		Wait (21);
-		Assert.False (sound.drill.isPlaying);
 
 		Leave ("DrillerExcavator", zone);
 		Touch ("DrillerExcavator", zone);
 		Assert.Equal ("Maincar", O ("CutterExcavator").tag);
+		Wait (21);
+		Assert.False (DrillScript.parkit);
+		Assert.False (sound.drill.isPlaying);
 		Assert.True (Active ("CutterControls"));
 		Touch ("CutterExcavator", zone);
 		Assert.True (Active ("CutterButton"));
