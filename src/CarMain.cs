@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Drives the dumper truck from TruckInput's buttons: forward while forwardValue is 1, back while
-/// reverseValue is 1. The handbrake holds it still.
+/// reverseValue is 1. The handbrake holds it still, and a parked (kinematic) truck does not move.
 /// </summary>
 public class CarMain : MonoBehaviour
 {
@@ -13,7 +13,7 @@ public class CarMain : MonoBehaviour
 
 	void Update ()
 	{
-		if (handbrakeValue == 1) {
+		if (handbrakeValue == 1 || GetComponent<Rigidbody> ().isKinematic) {
 			return;
 		}
 		transform.Translate (Vector3.forward * ((forwardValue - reverseValue) * speed * Time.deltaTime), Space.Self);

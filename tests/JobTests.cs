@@ -328,8 +328,12 @@ public class JobTests
 	public void Job11_the_scoop_fills_the_dumper_which_completes_the_level (int level)
 	{
 		Load (2, level);
+		Press ("DumperTruck", "AccelerationStart");
 		Touch ("DumperTruck", "ParkZone" + level);
 		Assert.True (Active ("ScoopControls") && !Active ("DumperControls"));
+		float z = At ("DumperTruck").z;
+		Wait (1);
+		Assert.Equal (z, At ("DumperTruck").z);
 		Assert.False (C<Rigidbody> ("ScoopExcavator").isKinematic);
 		Assert.Equal ("", C<Animation> ("ScoopToDumperDialog").playing);
 		for (int i = 1; i <= 4; i++) {
