@@ -4,13 +4,19 @@ using System.Collections;
 /// <summary>
 /// Breaks this stone's mesh into one piece per triangle, each its own object with its own mesh and
 /// a Rigidbody. The whole stone is hidden, and the pieces are removed after lifeTime seconds.
+/// A stone is split once; later calls do nothing.
 /// </summary>
 public class stoneDestructor : MonoBehaviour
 {
 	public float lifeTime = 3f;
+	bool split = false;
 
 	public IEnumerator SplitMesh ()
 	{
+		if (split) {
+			yield break;
+		}
+		split = true;
 		Mesh mesh = GetComponent<MeshFilter> ().mesh;
 		Vector3[] verts = mesh.vertices;
 		int[] indices = mesh.triangles;

@@ -152,7 +152,7 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void The_cutter_blade_splits_the_stone_half_a_second_after_touching_it ()
+	public void The_cutter_blade_splits_the_stone_half_a_second_after_touching_it_and_only_once ()
 	{
 		Load (2, 2);
 		Touch ("CutterBlade", "BigStone");
@@ -161,5 +161,7 @@ public class RuleTests
 		Wait (0.2f);
 		Assert.False (C<Renderer> ("BigStone").enabled);
 		Assert.True (Active ("CutterParticles"));
+		Wait (1);
+		Assert.Single (Engine.Objects, o => o.name == "Triangle 0");
 	}
 }
