@@ -20,10 +20,12 @@ namespace UnityEngine.UI
 		float current;
 		public readonly SliderEvent onValueChanged = new SliderEvent ();
 
-		// Setting a new value, by hand or by a script, calls the listeners, as in Unity.
+		// Setting a new value, by hand or by a script, keeps it within 0 and 1 and calls the
+		// listeners, as in Unity.
 		public float value {
 			get { return current; }
 			set {
+				value = Math.Clamp (value, 0f, 1f);
 				if (value != current) {
 					current = value;
 					onValueChanged.Invoke (value);
