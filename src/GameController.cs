@@ -20,7 +20,7 @@ public class GameController : MonoBehaviour
 
     /// <summary>
     /// Gear state: 1, 2 and 3 are the steps at which GearBack, GearNeutral and GearForward act, in
-    /// that order. GearForward sets it to 0.
+    /// that order. GearForward sets it back to 1.
     /// </summary>
     private int gearno = 1;
 	void Start ()
@@ -36,7 +36,7 @@ public class GameController : MonoBehaviour
     }
 
     /// <summary>
-    /// Acts only at step 3: sets RaceValue 3, shows only the down button and sets gearno to 0.
+    /// Acts only at step 3: sets RaceValue 3, shows only the down button and sets gearno back to 1.
     /// </summary>
     public void GearForward()
     {
@@ -47,7 +47,7 @@ public class GameController : MonoBehaviour
             gearup.SetActive(false);
             geardown.SetActive(true);
             gearNeutral.SetActive(false);
-            gearno = 0;
+            gearno = 1;
         }
     }
 

@@ -130,6 +130,12 @@ public class JobTests
 			Near (12 * direction, At ("DrillerExcavator").z - z, 1.3);
 		}
 		Assert.True (Active ("GearIconForward") && !Active ("GearIconDown"));
+		// The down button shown after forward starts the cycle again.
+		Press ("GameController", "GearBack");
+		z = At ("DrillerExcavator").z;
+		Wait (1);
+		Near (4, At ("DrillerExcavator").z - z, 0.5);
+		Assert.True (Active ("GearUp"));
 	}
 
 	[Fact]
