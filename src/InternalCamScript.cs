@@ -55,15 +55,18 @@ public class InternalCamScript : MonoBehaviour
             {
                 smoothFollowScript.distance = 5.0f;
                 smoothFollowScript.height = 2.5f;
-                smoothFollowScript.SetTarget(GameObject.FindGameObjectWithTag("Maincar").transform.GetChild(0).transform);
+                if (GameObject.FindGameObjectWithTag("Maincar") != null)
+                {
+                    smoothFollowScript.SetTarget(GameObject.FindGameObjectWithTag("Maincar").transform.GetChild(0).transform);
+                }
                 camNum++;
             }
             else if (camNum == 1)
             {
                 if (GameObject.FindGameObjectWithTag("Maincar") != null || GameObject.FindGameObjectWithTag("Trucks") != null)
                 {
-                    // The rear camera is enabled only on a non-kinematic vehicle. Step 2 turns off
-                    // Maincar's rear camera.
+                    // The rear camera is enabled only on a non-kinematic vehicle. Step 2 turns it
+                    // off again.
                     if (temp.GetComponent<Rigidbody>().isKinematic == false)
                     {
                         temp.transform.FindChild("RearCamera").GetComponent<Camera>().enabled = true;
@@ -77,7 +80,7 @@ public class InternalCamScript : MonoBehaviour
             }
             else if (camNum == 2)
             {
-                GameObject.FindGameObjectWithTag("Maincar").transform.FindChild("RearCamera").GetComponent<Camera>().enabled = false;
+                temp.transform.FindChild("RearCamera").GetComponent<Camera>().enabled = false;
                 Debug.Log("cam number 2 active");
                 if (GameObject.FindGameObjectWithTag("Maincar") != null)
                 {
@@ -98,7 +101,10 @@ public class InternalCamScript : MonoBehaviour
                 // the chase offset of 5 back and 2.5 up.
                 smoothFollowScript.distance = 2;
                 smoothFollowScript.height = 0;
-                smoothFollowScript.SetTarget(GameObject.FindGameObjectWithTag("Maincar").gameObject.transform.FindChild("DriverPosition"));
+                if (GameObject.FindGameObjectWithTag("Maincar") != null)
+                {
+                    smoothFollowScript.SetTarget(GameObject.FindGameObjectWithTag("Maincar").gameObject.transform.FindChild("DriverPosition"));
+                }
                 camNum = 0;
                 
             }

@@ -503,6 +503,16 @@ public class JobTests
 		Assert.Same (O ("DrillerExcavator").transform.GetChild (0), follow.target);
 		Assert.Equal (5f, follow.distance);
 		Assert.Equal (1, InternalCamScript.camNum);
+
+		// Level 5 drives the dumper, and nothing is tagged Maincar.
+		Load (2, 5);
+		Press ("MainCamera", "IntercamEn");
+		Assert.True (C<Camera> ("DumperTruck/RearCamera").enabled);
+		Press ("MainCamera", "IntercamEn");
+		Assert.False (C<Camera> ("DumperTruck/RearCamera").enabled);
+		Press ("MainCamera", "IntercamEn");
+		Press ("MainCamera", "IntercamEn");
+		Assert.Equal (1, InternalCamScript.camNum);
 	}
 
 	[Fact]
