@@ -24,8 +24,6 @@ public class changeCameraPosition : MonoBehaviour {
 	{
 
 		if (coll.gameObject.tag == "beforeenter") {
-			// This block leaves SmoothFollow disabled and enter false. That makes the next block
-			// run in the same call and turn SmoothFollow back on.
 			if (!MainCam.GetComponent<SmoothFollowOld>().enabled && enter) {
 				Debug.Log("SmoothFollowOld enabled");
 				MainCam.GetComponent<SmoothFollowOld>().enabled = true;
@@ -39,7 +37,7 @@ public class changeCameraPosition : MonoBehaviour {
 				enter=false;
 
 			}
-			if (!MainCam.GetComponent<SmoothFollow>().enabled && !enter ) {
+			else if (!MainCam.GetComponent<SmoothFollow>().enabled && !enter ) {
 				Debug.Log("SmoothFollowOld not enabled");
 				MainCam.GetComponent<SmoothFollow>().enabled = true;
 				MainCam.GetComponent<SmoothFollowOld>().enabled = false;

@@ -528,6 +528,14 @@ public class JobTests
 		Wait (0.1f);
 		Near (0, (At ("MainCamera") - new Vector3 (10, 3.7f, 3)).magnitude, 0.01);
 
+		// Backing out of the approach zone before the far side returns to the old view.
+		Leave ("ScoopExcavator", "TunnelBefore");
+		Assert.True (followOld.enabled && !follow.enabled);
+		Touch ("ScoopExcavator", "TunnelBefore");
+		Leave ("ScoopExcavator", "TunnelEnter");
+		Touch ("ScoopExcavator", "TunnelEnter");
+		Assert.True (follow.enabled && !followOld.enabled);
+
 		Touch ("ScoopExcavator", "TunnelAfter");
 		Leave ("ScoopExcavator", "TunnelEnter");
 		Touch ("ScoopExcavator", "TunnelEnter");
