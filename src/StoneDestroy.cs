@@ -6,6 +6,7 @@ public class StoneDestroy : MonoBehaviour {
 	public GameObject particles;
 	public stoneDestructor destruct;
 	public GameObject driller;
+	bool splitting = false;
 	void Start () {
 	
 	}
@@ -28,7 +29,7 @@ public class StoneDestroy : MonoBehaviour {
 
 
 	/// <summary>
-	/// This runs on every physics step while a stone overlaps, and each call starts its own
+	/// This runs on every physics step while a stone overlaps; only the first call starts
 	/// playParticles.
 	/// </summary>
 	void OnTriggerStay(Collider coll)
@@ -36,7 +37,11 @@ public class StoneDestroy : MonoBehaviour {
 		Debug.Log("gameobject tag drill: "+coll.gameObject.tag);
 		if(coll.gameObject.tag=="stone")
 		{
-			StartCoroutine(playParticles());
+			if(!splitting)
+			{
+				splitting=true;
+				StartCoroutine(playParticles());
+			}
 
 		
 		}

@@ -295,7 +295,13 @@ public class JobTests
 		Assert.False (C<Renderer> ("BigStone").enabled);
 		Assert.Equal (3, C<MeshFilter> ("Triangle 3").mesh.vertices.Length);
 		Assert.False (Active ("LevelCompleteScreen"));
-		Wait (5);
+		// The cutter leaves the zone with its blade still on the stone; the particles stop 24 s
+		// after the cut began, and parking again completes the level.
+		Leave ("CutterExcavator", zone);
+		Touch ("CutterBlade", "BigStone");
+		Wait (8);
+		Assert.False (Active ("CutterParticles"));
+		Touch ("CutterExcavator", zone);
 		Assert.True (Active ("LevelCompleteScreen"));
 	}
 
