@@ -22,6 +22,7 @@ public class cutterWorking : MonoBehaviour
 		public GameObject cutstone;
 		public SoundManager sound;
 		bool done1;
+		bool cutting;
 		void Start ()
 		{
 			
@@ -55,8 +56,7 @@ public class cutterWorking : MonoBehaviour
 				for (int i=0; i<stones.transform.childCount; i++) {
 						stones.transform.GetChild (i).GetComponent<Rigidbody> ().isKinematic = false;
 				}
-				// Many of these coroutines can run at once. done keeps SplitMesh to a single
-				// start, but the other steps repeat in each.
+				// done keeps SplitMesh to a single start.
 				if (!done) {
 
 						StartCoroutine (destruct.SplitMesh ());
@@ -138,7 +138,10 @@ public class cutterWorking : MonoBehaviour
 						cutterBtn.SetActive (true);
 						if (coll.gameObject.tag == "stone" && cutnow) {
 							Debug.Log("cut now ");
-								StartCoroutine (playParticles ());
+								if (!cutting) {
+										cutting = true;
+										StartCoroutine (playParticles ());
+								}
 						}
 				}
 				}
