@@ -60,9 +60,12 @@ public class SoundManager : MonoBehaviour
 		machine.Stop ();
 	}
 
+	// DrillScript calls this on every physics step of drilling, and Play restarts a playing sound.
 	public void drillSoundPlay ()
 	{
-		drill.Play ();
+		if (!drill.isPlaying) {
+			drill.Play ();
+		}
 	}
 
 	public void drillSoundStop ()
