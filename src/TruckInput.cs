@@ -15,7 +15,7 @@ public class TruckInput : MonoBehaviour {
         // CarMain inputs are statics that outlive a scene load, so they are zeroed here.
         CarMain.forwardValue = 0;
         CarMain.reverseValue = 0;
-        CarMain.reverseValue = 0;
+        CarMain.handbrakeValue = 0;
         carscript = (CarMain)transform.GetComponent("CarMain");
         
   }
