@@ -85,11 +85,11 @@ public class TruckSelection : MonoBehaviour {
         stage.transform.animation.Play();
         prevclick = true;
         nextclick = false;
-        // After a prev click count stays in 1..3, e.g. 1 goes to 3.
+        // After a prev click count stays in 0..2 as after next, e.g. 0 goes to 2.
         count--;
-        if (count == 0)
+        if (count < 0)
         {
-            count = 3;
+            count = 2;
         }
         
     }
