@@ -58,9 +58,9 @@ public class GameCompleteScript : MonoBehaviour
         // With t = min*60 + secnd, score = 3t + (180 - t). For 1:30, t = 90 and the score is 270 +
         // 90 = 360.
         scre = ((min*60)+(secnd)) * 3 + (180 - ((min * 60) + (secnd)));
-        // Unlocks one more level per completion, and the check stops the count from growing past
-        // 11.
-        if (PlayerPrefs.GetInt("UnLockedLevels") <= 10)
+        // Unlocks the next level only when the level played is the furthest one reached, so a
+        // replay unlocks nothing.
+        if (PlayerPrefs.GetInt("UnLockedLevels") < LevelManager.levelnumber)
         {
             int k = PlayerPrefs.GetInt("UnLockedLevels") + 1;
             PlayerPrefs.SetInt("UnLockedLevels", k);

@@ -48,16 +48,16 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void The_unlock_count_stops_at_11_and_Next_hides_on_level_10 ()
+	public void The_unlock_count_stops_at_10_and_Next_hides_on_level_10 ()
 	{
 		Load (2, 10);
-		PlayerPrefs.SetInt ("UnLockedLevels", 10);
+		PlayerPrefs.SetInt ("UnLockedLevels", 9);
 		Touch ("DumperTruck", "ParkZone10");
 		Assert.False (Active ("NextButton"));
-		Assert.Equal (11, Pref ("UnLockedLevels"));
+		Assert.Equal (10, Pref ("UnLockedLevels"));
 		Assert.Equal (11, Pref ("LevelNo"));
 		Press ("GameComplete", "LevelComp");
-		Assert.Equal (11, Pref ("UnLockedLevels"));
+		Assert.Equal (10, Pref ("UnLockedLevels"));
 		Assert.Equal (11, Pref ("LevelNo"));
 	}
 
@@ -72,6 +72,11 @@ public class RuleTests
 		Assert.Equal (1, Pref ("LevelNo"));
 		Assert.True (Active ("Level1"));
 		Assert.Equal (1f, Time.timeScale);
+		// Completing the replay unlocks nothing more.
+		Touch ("DrillerExcavator", "ParkZone1");
+		Touch ("CutterExcavator", "ParkZone1");
+		Assert.Equal (1, Pref ("UnLockedLevels"));
+		Press ("GameController", "RestartbtnClicked");
 
 		Touch ("DrillerExcavator", "Water");
 		Wait (1);
