@@ -28,7 +28,7 @@ public class DrillScript : MonoBehaviour
 	{
 	}
 
-	IEnumerator StopPaqrticles ()
+	IEnumerator StopParticles ()
 	{
 		yield return new WaitForSeconds (3f);
 		particles.SetActive (false);
@@ -54,7 +54,7 @@ public class DrillScript : MonoBehaviour
 		} else if (PlayerPrefs.GetInt ("LevelNo") == 7) {
 			parkingpoint7.transform.localPosition = new Vector3 (-549.86f, 165.9f, -51.19f);
 		}
-		StartCoroutine (StopPaqrticles ());
+		StartCoroutine (StopParticles ());
 	}
 
 	void OnTriggerStay (Collider coll)

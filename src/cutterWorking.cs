@@ -37,7 +37,7 @@ public class cutterWorking : MonoBehaviour
 						cutter.transform.Rotate (new Vector3 (Time.timeScale * 10, 0, 0));
 				}
 		}
-		IEnumerator StopPaqrticles()
+		IEnumerator StopParticles()
 		{
 				
 				yield return new WaitForSeconds (3f);
@@ -81,7 +81,7 @@ public class cutterWorking : MonoBehaviour
 						parkingpoint7.transform.rotation = Quaternion.Euler (73.75f, 0, 0);
 
 				}
-				StartCoroutine(StopPaqrticles());
+				StartCoroutine(StopParticles());
 		}
 
 		IEnumerator levelfail ()
