@@ -11,7 +11,7 @@ public class ImageFadeInOut : MonoBehaviour {
 		// Eleven steps, alpha 0.0 to 1.0 in tenths; with fadeInTime 2 each step waits 0.2s, so the
 		// full fade takes about 2.2s.
 		for(float i = 0.0f;i<=10;i++){
-			taphere.color = new Color(taphere.color.r, taphere.color.g, taphere.color.b ,(float)i/10);
+			taphere.color = new Color(taphere.color.r, taphere.color.g, taphere.color.b ,i/10);
 		yield return new WaitForSeconds(fadeInTime/10);
 		}
 		// Short hold at full opacity before fading out.
@@ -23,7 +23,7 @@ public class ImageFadeInOut : MonoBehaviour {
 	
 	IEnumerator fadeOut(){
 		for(float i = 10;i>=0.0f;i--){
-			taphere.color = new Color(taphere.color.r, taphere.color.g, taphere.color.b ,(float)i/10);
+			taphere.color = new Color(taphere.color.r, taphere.color.g, taphere.color.b ,i/10);
 			yield return new WaitForSeconds(fadeOutTime/10);
 		}
 		StartCoroutine(fadeIn());
