@@ -16,7 +16,7 @@ public class LevelManager : MonoBehaviour
 	public GameObject excavatorWorkControllers, DumperWorkControllers;
 	public GameObject driveDrillerDialog,driveCutterdialog,driveExacavtordialog,drivedumperDialog,gearControl;
 	public GameObject excavtorarrow;
-	Image Sp;
+	Image titleImage;
 	/// <summary>
 	/// Copy of the saved level number. It is static, so it keeps its value after this scene
 	/// unloads.
@@ -283,21 +283,20 @@ public class LevelManager : MonoBehaviour
 	{
 		Debug.Log ("level number move");
 		// GameObject.Find only matches active objects, so "Names" must be active at Start. The
-		// image is kept in Sp for MoveBack.
-		Sp = GameObject.Find ("Names").GetComponent <Image> ();
+		// image is kept in titleImage for MoveBack.
+		titleImage = GameObject.Find ("Names").GetComponent <Image> ();
 		// The path is built from the level number, so level 3 loads "Names/l3". A missing asset
 		// gives a null sprite.
-		Sprite Icon_Building = (Sprite)Resources.Load ("Names/l" + PlayerPrefs.GetInt ("LevelNo"), typeof(Sprite));
-		Sp.sprite = Icon_Building;
+		titleImage.sprite = (Sprite)Resources.Load ("Names/l" + PlayerPrefs.GetInt ("LevelNo"), typeof(Sprite));
 		// Slides to local x 7.06 over 2.5 s. The callback lives on this component, not on the
 		// moved image, so oncompletetarget has to point here.
-		iTween.MoveTo (Sp.gameObject, iTween.Hash ("x", 7.06f, "time", 2.5f, "islocal", true, "oncomplete", "MoveBack", "oncompletetarget", this.transform.gameObject));
+		iTween.MoveTo (titleImage.gameObject, iTween.Hash ("x", 7.06f, "time", 2.5f, "islocal", true, "oncomplete", "MoveBack", "oncompletetarget", this.transform.gameObject));
 	}
 
 	void MoveBack()
 	{
 		// There is no islocal here, so 20.9 is a world x, unlike the local 7.06 used to slide in.
-		iTween.MoveTo (Sp.gameObject, iTween.Hash ("x", 20.9f, "time", 2.5f));
+		iTween.MoveTo (titleImage.gameObject, iTween.Hash ("x", 20.9f, "time", 2.5f));
 	}
 
 	void Update ()
