@@ -15,9 +15,9 @@ public class GameCompleteScript : MonoBehaviour
     private Timer time;
     public GameObject timer;
     public GameObject score;
-    private int scre;
-    private int secnd;
-    private int min;
+    private int points;
+    private int seconds;
+    private int minutes;
     public SoundManager sound1;
 	// Use this for initialization
 	void Start ()
@@ -35,10 +35,10 @@ public class GameCompleteScript : MonoBehaviour
     /// Shows the score and sets Time.timeScale to 0. timeScale carries over into a reloaded scene,
     /// so the buttons that load a scene reset it first.
     /// </summary>
-    private void setScore(int scre)
+    private void setScore(int points)
     {
         score.SetActive(true);
-        score.GetComponent<Text>().text = scre + string.Empty;
+        score.GetComponent<Text>().text = points + string.Empty;
         Time.timeScale = 0f;
     }
 
@@ -53,19 +53,18 @@ public class GameCompleteScript : MonoBehaviour
         ExcavatorRotation.stopsteer = false;
         levelcomp.SetActive(true);
         timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
-        secnd = (int)time.sec;
-        min = time.min;
-        // With t = min*60 + secnd, score = 3t + (180 - t). For 1:30, t = 90 and the score is 270 +
-        // 90 = 360.
-        scre = ((min*60)+(secnd)) * 3 + (180 - ((min * 60) + (secnd)));
+        seconds = (int)time.sec;
+        minutes = time.min;
+        // With t = minutes*60 + seconds, score = 3t + (180 - t). For 1:30, t = 90 and the score is
+        // 270 + 90 = 360.
+        points = ((minutes*60)+(seconds)) * 3 + (180 - ((minutes * 60) + (seconds)));
         // Unlocks the next level only when the level played is the furthest one reached, so a
         // replay unlocks nothing.
         if (PlayerPrefs.GetInt("UnLockedLevels") < LevelManager.levelnumber)
         {
-            int k = PlayerPrefs.GetInt("UnLockedLevels") + 1;
-            PlayerPrefs.SetInt("UnLockedLevels", k);
+            PlayerPrefs.SetInt("UnLockedLevels", PlayerPrefs.GetInt("UnLockedLevels") + 1);
         }
-        setScore(scre);
+        setScore(points);
         // This is checked before LevelNo is incremented below, so the Next button hides on level
         // 10.
         if (PlayerPrefs.GetInt("LevelNo") == 10)
@@ -77,10 +76,9 @@ public class GameCompleteScript : MonoBehaviour
         // instead.
         if (PlayerPrefs.GetInt("LevelNo") <= 10)
         {
-            int a = PlayerPrefs.GetInt("LevelNo");
-            int b = a + 1;
-            Debug.Log("leve; num : " + b);
-            PlayerPrefs.SetInt("LevelNo", b);
+            int next = PlayerPrefs.GetInt("LevelNo") + 1;
+            Debug.Log("leve; num : " + next);
+            PlayerPrefs.SetInt("LevelNo", next);
         }
         sound1.playGameCompClip();
     }
@@ -92,15 +90,15 @@ public class GameCompleteScript : MonoBehaviour
         sound1.stopbackgroundmusic();
         Debug.Log("secnd : " + (int)time.sec);
         Debug.Log("Mint : " + time.min);
-        secnd = (int)time.sec;
-        min = time.min;
+        seconds = (int)time.sec;
+        minutes = time.min;
         Debug.Log("level fail");
         Rotation.stopsteer = false;
         ExcavatorRotation.stopsteer = false;
         levelfail.SetActive(true);
         timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
-        scre = 0;
-        setScore(scre);
+        points = 0;
+        setScore(points);
         sound1.playGameOverClip();
     }
 
@@ -108,15 +106,15 @@ public class GameCompleteScript : MonoBehaviour
     {
         Debug.Log("secnd : " + (int)time.sec);
         Debug.Log("Mint : " + time.min);
-        secnd = (int)time.sec;
-        min = time.min;
+        seconds = (int)time.sec;
+        minutes = time.min;
         Debug.Log("time up");
         Rotation.stopsteer = false;
         ExcavatorRotation.stopsteer = false;
         timeup.SetActive(true);
         timer.GetComponent<RectTransform>().localPosition = new Vector3(375, -47, 0);
-        scre = 0;
-        setScore(scre);
+        points = 0;
+        setScore(points);
         sound1.stopbackgroundmusic();
         sound1.playGameOverClip();
     }

@@ -186,10 +186,9 @@ public class GameController : MonoBehaviour
         {
             if (LevelManager.levelnumber != PlayerPrefs.GetInt("LevelNo"))
             {
-                int a = PlayerPrefs.GetInt("LevelNo");
-                int b = a - 1;
-                Debug.Log("leve; num : " + b);
-                PlayerPrefs.SetInt("LevelNo", b);
+                int previous = PlayerPrefs.GetInt("LevelNo") - 1;
+                Debug.Log("leve; num : " + previous);
+                PlayerPrefs.SetInt("LevelNo", previous);
             }
         }
         Application.LoadLevel(Application.loadedLevel);
