@@ -179,12 +179,11 @@ public class SccopExWorking : MonoBehaviour
                 // happens when that holder is empty.
                 if(scoop.transform.GetChild(0).transform.childCount>0)
                 {
-                    GameObject obj=scoop.transform.GetChild(0).transform.GetChild(0).gameObject;
+                    GameObject stone=scoop.transform.GetChild(0).transform.GetChild(0).gameObject;
                     // Unparenting first lets the stone move on its own, and the added Rigidbody
                     // then makes it fall under physics onto the cart.
                     scoop.transform.GetChild(0).transform.GetChild(0).transform.parent=null;
-                    Rigidbody tempobj=obj.gameObject.AddComponent<Rigidbody>();
-                    tempobj.mass=5f;
+                    stone.AddComponent<Rigidbody>().mass=5f;
                 }
             }
         }
@@ -195,10 +194,9 @@ public class SccopExWorking : MonoBehaviour
             {
                 if(scoop.transform.GetChild(0).transform.childCount>0)
                 {
-                    GameObject obj=scoop.transform.GetChild(0).transform.GetChild(0).gameObject;
+                    GameObject stone=scoop.transform.GetChild(0).transform.GetChild(0).gameObject;
                     scoop.transform.GetChild(0).transform.GetChild(0).transform.parent=null;
-                    Rigidbody tempobj=obj.gameObject.AddComponent<Rigidbody>();
-                    tempobj.mass=5f;
+                    stone.AddComponent<Rigidbody>().mass=5f;
                 }
             }
 		}
