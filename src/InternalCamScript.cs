@@ -19,7 +19,7 @@ public class InternalCamScript : MonoBehaviour
 
     public SoundManager sound1;
 
-    private GameObject temp;
+    private GameObject drivenVehicle;
 
     // Use this for initialization
     void Start()
@@ -31,15 +31,15 @@ public class InternalCamScript : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // temp is the driven vehicle: Maincar while its Rigidbody is non-kinematic, otherwise the
-        // object tagged Trucks.
+        // The driven vehicle is Maincar while its Rigidbody is non-kinematic, otherwise the object
+        // tagged Trucks.
         if (GameObject.FindGameObjectWithTag("Maincar") && GameObject.FindGameObjectWithTag("Maincar").GetComponent<Rigidbody>().isKinematic == false)
         {
-            temp = GameObject.FindGameObjectWithTag("Maincar");
+            drivenVehicle = GameObject.FindGameObjectWithTag("Maincar");
         }
         else
         {
-            temp = GameObject.FindGameObjectWithTag("Trucks");
+            drivenVehicle = GameObject.FindGameObjectWithTag("Trucks");
         }
 }
 
@@ -67,9 +67,9 @@ public class InternalCamScript : MonoBehaviour
                 {
                     // The rear camera is enabled only on a non-kinematic vehicle. Step 2 turns it
                     // off again.
-                    if (temp.GetComponent<Rigidbody>().isKinematic == false)
+                    if (drivenVehicle.GetComponent<Rigidbody>().isKinematic == false)
                     {
-                        temp.transform.FindChild("RearCamera").GetComponent<Camera>().enabled = true;
+                        drivenVehicle.transform.FindChild("RearCamera").GetComponent<Camera>().enabled = true;
                     }
                 }
                 else
@@ -80,7 +80,7 @@ public class InternalCamScript : MonoBehaviour
             }
             else if (camNum == 2)
             {
-                temp.transform.FindChild("RearCamera").GetComponent<Camera>().enabled = false;
+                drivenVehicle.transform.FindChild("RearCamera").GetComponent<Camera>().enabled = false;
                 Debug.Log("cam number 2 active");
                 if (GameObject.FindGameObjectWithTag("Maincar") != null)
                 {
@@ -103,7 +103,7 @@ public class InternalCamScript : MonoBehaviour
                 smoothFollowScript.height = 0;
                 if (GameObject.FindGameObjectWithTag("Maincar") != null)
                 {
-                    smoothFollowScript.SetTarget(GameObject.FindGameObjectWithTag("Maincar").gameObject.transform.FindChild("DriverPosition"));
+                    smoothFollowScript.SetTarget(GameObject.FindGameObjectWithTag("Maincar").transform.FindChild("DriverPosition"));
                 }
                 camNum = 0;
                 
