@@ -6,7 +6,7 @@ public class TrainSpeedController : MonoBehaviour
 {
 
     private bool moveForward;
-    private bool moveBackword;
+    private bool moveBackward;
     private float currentSpeed;
     public Slider slider;
     public float maxSpeed=20;

@@ -9,12 +9,12 @@ public class TruckSelectionFreeRotation : MonoBehaviour
     public GameObject truck3;
     public GameObject truck4;
 
-    int count1 = 0;
+    int truckIndex = 0;
     // Use this for initialization
     void Start()
     {
-        // The stand starts at count1 0 with truck1 shown, so the saved choice starts as truck 1 to
-        // match.
+        // The stand starts at truckIndex 0 with truck1 shown, so the saved choice starts as truck 1
+        // to match.
         PlayerPrefs.SetInt("Truck", 1);
     }
 
@@ -40,35 +40,35 @@ public class TruckSelectionFreeRotation : MonoBehaviour
     {
         Debug.Log("truckSelectionCount : "+TruckSelection.count);
 
-        // If neither flag is set, count1 is unchanged and the current truck is shown again.
+        // If neither flag is set, truckIndex is unchanged and the current truck is shown again.
         if (TruckSelection.nextclick)
         {
-            // Wraps 3 to 0 and 0 to 3, keeping count1 in 0..3.
-            if (count1 == 3)
+            // Wraps 3 to 0 and 0 to 3, keeping truckIndex in 0..3.
+            if (truckIndex == 3)
             {
-                count1 = 0;
+                truckIndex = 0;
             }
 
             else
             {
-                count1++;
+                truckIndex++;
             }
         }
 
         else if (TruckSelection.prevclick)
         {
-            if (count1 == 0)
+            if (truckIndex == 0)
             {
-                count1 = 3;
+                truckIndex = 3;
             }
             else
             {
-                count1--;
+                truckIndex--;
             }
         }
 
-        // count1 0..3 saves "Truck" 1..4, and exactly one of the four trucks stays active.
-        if (count1 == 0)
+        // truckIndex 0..3 saves "Truck" 1..4, and exactly one of the four trucks stays active.
+        if (truckIndex == 0)
         {
             PlayerPrefs.SetInt("Truck",1);
             truck1.SetActive(true);
@@ -81,7 +81,7 @@ public class TruckSelectionFreeRotation : MonoBehaviour
         }
 
 
-        else if (count1 == 1)
+        else if (truckIndex == 1)
         {
             PlayerPrefs.SetInt("Truck", 2);
             truck1.SetActive(false);
@@ -90,7 +90,7 @@ public class TruckSelectionFreeRotation : MonoBehaviour
             truck4.SetActive(false);
         }
 
-        else if (count1 == 2)
+        else if (truckIndex == 2)
         {
             PlayerPrefs.SetInt("Truck", 3);
             truck1.SetActive(false);
@@ -102,7 +102,7 @@ public class TruckSelectionFreeRotation : MonoBehaviour
 
         }
 
-        else if (count1 == 3)
+        else if (truckIndex == 3)
         {
             PlayerPrefs.SetInt("Truck", 4);
             truck1.SetActive(false);

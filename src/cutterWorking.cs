@@ -21,7 +21,7 @@ public class cutterWorking : MonoBehaviour
 		bool parkinplace;
 		public GameObject cutstone;
 		public SoundManager sound;
-		bool done1;
+		bool cutAnimationPlayed;
 		bool cutting;
 		void Start ()
 		{
@@ -129,9 +129,9 @@ public class cutterWorking : MonoBehaviour
 				{
 				if (!DrillScript.parkit && parkinplace) {
 						Debug.Log("cut it");
-						if(!done1){
+						if(!cutAnimationPlayed){
 						cutstone.animation.Play();
-						done1=true;
+						cutAnimationPlayed=true;
 						}
 						// Once parked, the button is shown on every stay callback, whatever the
 						// collider.
