@@ -22,7 +22,6 @@ public class StoneFallGameOver : MonoBehaviour
 		public GameObject frontcart;
 		public GameObject gearcontrol;
 		bool done;
-		int i;
 
 		void Start ()
 		{
@@ -55,10 +54,6 @@ public class StoneFallGameOver : MonoBehaviour
 								scoopcontroller.SetActive (false);
 								scoopworkingcontroll.SetActive (false);
 								headlight.SetActive (false);
-
-								for (i=0; i<mainCart.transform.childCount; i++) {
-								}
-							
 						}
 				}
 		
