@@ -131,8 +131,8 @@ namespace UnityEngine
 		{
 			bool trigger = message.StartsWith ("OnTrigger");
 			if (a.activeInHierarchy && b.activeInHierarchy) {
-				a.SendMessage (message, trigger ? (object)ColliderOf (b) : new Collision (b));
-				b.SendMessage (message, trigger ? (object)ColliderOf (a) : new Collision (a));
+				a.SendMessage (message, trigger ? ColliderOf (b) : new Collision (b));
+				b.SendMessage (message, trigger ? ColliderOf (a) : new Collision (a));
 			}
 		}
 
