@@ -9,7 +9,7 @@ using static Play;
 public class JobTests
 {
 	[Fact]
-	public void Job01_a_level_button_saves_the_level_and_opens_vehicle_selection ()
+	public void a_level_button_saves_the_level_and_opens_vehicle_selection ()
 	{
 		Load (0);
 		Press ("Menu", "LevelClicked", "1");
@@ -18,7 +18,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_the_stand_steps_spins_and_takes_a_landing_truck ()
+	public void the_stand_steps_spins_and_takes_a_landing_truck ()
 	{
 		Load (1);
 		Assert.Equal ("UpAnim", C<Animation> ("Stage").playing);
@@ -46,7 +46,7 @@ public class JobTests
 	[InlineData ("Bike1Clicked", 2)]
 	[InlineData ("Bike2Clicked", 2)]
 	[InlineData ("BackbtnClicked", 0)]
-	public void Job02_the_selection_buttons_open_their_scene (string button, int scene)
+	public void the_selection_buttons_open_their_scene (string button, int scene)
 	{
 		Load (1);
 		Press ("TruckSelection", button);
@@ -67,7 +67,7 @@ public class JobTests
 	[InlineData (8, "ScoopExcavator", "ScoopControls", "DriveExcavatorDialog", null)]
 	[InlineData (9, "DumperTruck", "DumperControls", "DriveDumperDialog", "ScoopExcavator")]
 	[InlineData (10, "DumperTruck", "DumperControls", "DriveDumperDialog", null)]
-	public void Job03_the_level_sets_up_its_vehicle_controls_camera_and_title (int level, string driven, string controls, string dialog, string parked)
+	public void the_level_sets_up_its_vehicle_controls_camera_and_title (int level, string driven, string controls, string dialog, string parked)
 	{
 		Load (2, level);
 		Assert.True (Active ("Level" + level));
@@ -97,7 +97,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_the_excavator_drives_by_throttle_brake_and_gears ()
+	public void the_excavator_drives_by_throttle_brake_and_gears ()
 	{
 		Load (2, 1);
 		Press ("GameController", "AccelerationStart");
@@ -139,7 +139,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_the_excavator_steers_only_while_steering_is_allowed ()
+	public void the_excavator_steers_only_while_steering_is_allowed ()
 	{
 		Load (2, 1);
 		Engine.SetAxis ("Horizontal", 1);
@@ -151,7 +151,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_headlights_toggle_and_the_horn_sounds ()
+	public void headlights_toggle_and_the_horn_sounds ()
 	{
 		Load (2, 1);
 		Press ("GameController", "Headlights");
@@ -164,7 +164,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_the_dumper_truck_drives_reverses_holds_and_steers ()
+	public void the_dumper_truck_drives_reverses_holds_and_steers ()
 	{
 		Load (2, 5);
 		Press ("DumperTruck", "AccelerationStart");
@@ -186,7 +186,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_the_crane_sliders_turn_their_parts_while_pressed ()
+	public void the_crane_sliders_turn_their_parts_while_pressed ()
 	{
 		Load (2, 2);
 		SoundManager sound = C<SoundManager> ("Game play Sound");
@@ -215,7 +215,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_the_dumper_body_and_tailgate_tilt_within_limits ()
+	public void the_dumper_body_and_tailgate_tilt_within_limits ()
 	{
 		Load (2, 5);
 		Press ("DumperWorkControls", "DumperBody");
@@ -238,7 +238,7 @@ public class JobTests
 	[Theory]
 	[InlineData (1)]
 	[InlineData (6)]
-	public void Job08_the_driller_hands_over_to_the_cutter_which_completes_the_level (int level)
+	public void the_driller_hands_over_to_the_cutter_which_completes_the_level (int level)
 	{
 		Load (2, level);
 		Touch ("DrillerExcavator", "ParkZone" + level);
@@ -254,7 +254,7 @@ public class JobTests
 	[Theory]
 	[InlineData (2)]
 	[InlineData (7)]
-	public void Job09_scoop_driller_and_cutter_free_and_cut_the_stone (int level)
+	public void scoop_driller_and_cutter_free_and_cut_the_stone (int level)
 	{
 		string zone = "ParkZone" + level;
 		Load (2, level);
@@ -308,7 +308,7 @@ public class JobTests
 	[Theory]
 	[InlineData (3)]
 	[InlineData (8)]
-	public void Job10_the_scoop_loads_the_cart_which_drives_to_the_stop (int level)
+	public void the_scoop_loads_the_cart_which_drives_to_the_stop (int level)
 	{
 		Load (2, level);
 		Touch ("ScoopExcavator", "ParkZone" + level);
@@ -337,7 +337,7 @@ public class JobTests
 	[Theory]
 	[InlineData (4)]
 	[InlineData (9)]
-	public void Job11_the_scoop_fills_the_dumper_which_completes_the_level (int level)
+	public void the_scoop_fills_the_dumper_which_completes_the_level (int level)
 	{
 		Load (2, level);
 		Press ("DumperTruck", "AccelerationStart");
@@ -363,7 +363,7 @@ public class JobTests
 	[Theory]
 	[InlineData (5)]
 	[InlineData (10)]
-	public void Job12_the_dumper_parks_and_completes_the_level (int level)
+	public void the_dumper_parks_and_completes_the_level (int level)
 	{
 		Load (2, level);
 		Touch ("DumperTruck", "ParkZone" + level);
@@ -375,7 +375,7 @@ public class JobTests
 	[InlineData (1, "DrillerExcavator")]
 	[InlineData (1, "CutterExcavator")]
 	[InlineData (5, "DumperTruck")]
-	public void Job13_water_fails_the_level_one_second_later (int level, string vehicle)
+	public void water_fails_the_level_one_second_later (int level, string vehicle)
 	{
 		Load (2, level);
 		Touch (vehicle, "Water");
@@ -388,7 +388,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_a_completed_level_scores_the_time_left_and_unlocks_the_next ()
+	public void a_completed_level_scores_the_time_left_and_unlocks_the_next ()
 	{
 		Load (2, 1);
 		Wait (29.5f);
@@ -407,7 +407,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_the_countdown_runs_out_into_time_up_once ()
+	public void the_countdown_runs_out_into_time_up_once ()
 	{
 		Load (2, 1);
 		Wait (179.8f);
@@ -428,7 +428,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_pause_resume_and_restart_from_pause ()
+	public void pause_resume_and_restart_from_pause ()
 	{
 		Load (2, 3);
 		Press ("GameController", "pausebtnClicked");
@@ -452,7 +452,7 @@ public class JobTests
 	[InlineData ("StopTrainDialoge", "StopDialog")]
 	[InlineData ("LiftFromTrain", "LiftFromTrainDialog")]
 	[InlineData ("LiftFromStation", "LiftFromStationDialog")]
-	public void Job15_a_dialog_close_button_hides_it_and_resumes (string button, string dialog)
+	public void a_dialog_close_button_hides_it_and_resumes (string button, string dialog)
 	{
 		Load (2, 1);
 		O (dialog).SetActive (true);
@@ -464,7 +464,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_next_level_and_time_scale_reset ()
+	public void next_level_and_time_scale_reset ()
 	{
 		Load (2, 5);
 		Touch ("DumperTruck", "ParkZone5");
@@ -478,7 +478,7 @@ public class JobTests
 	[Theory]
 	[InlineData ("ILikeIt", "com.example.excavator")]
 	[InlineData ("Dismise", null)]
-	public void Job16_rate_us_opens_the_store_or_dismisses_to_the_menu (string button, string store)
+	public void rate_us_opens_the_store_or_dismisses_to_the_menu (string button, string store)
 	{
 		Load (2, 1);
 		Engine.OpenedURL = null;
@@ -493,7 +493,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_the_camera_button_cycles_the_four_views ()
+	public void the_camera_button_cycles_the_four_views ()
 	{
 		Load (2, 1);
 		SmoothFollow follow = C<SmoothFollow> ("MainCamera");
@@ -522,7 +522,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job17_the_tunnel_zones_swap_the_follow_modes_which_follow_their_target ()
+	public void the_tunnel_zones_swap_the_follow_modes_which_follow_their_target ()
 	{
 		Load (2, 2);
 		SmoothFollow follow = C<SmoothFollow> ("MainCamera");
@@ -549,7 +549,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job18_badges_and_tap_image_pulse_arrow_points_helpers_and_wheels_spin ()
+	public void badges_and_tap_image_pulse_arrow_points_helpers_and_wheels_spin ()
 	{
 		Load (2, 3);
 		Wait (1);
