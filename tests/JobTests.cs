@@ -84,7 +84,7 @@ public class JobTests
 		Assert.Equal ("", C<Animation> (dialog).playing);
 		Assert.Equal (level == 4 || level == 5 || level > 8, !Active ("GearControl"));
 
-		Wait (0.1f);
+		Wait (Frame);
 		Transform point = O (driven).transform.GetChild (0);
 		Vector3 expected = point.position - point.rotation * Vector3.forward * 7 + Vector3.up * 1.7f;
 		Near (0, (At ("MainCamera") - expected).magnitude, 0.01);
@@ -531,7 +531,7 @@ public class JobTests
 		Touch ("ScoopExcavator", "TunnelEnter");
 		Assert.True (follow.enabled && !followOld.enabled);
 		O ("ScoopExcavator").transform.position = new Vector3 (10, 0, 10);
-		Wait (0.1f);
+		Wait (Frame);
 		Near (0, (At ("MainCamera") - new Vector3 (10, 3.7f, 3)).magnitude, 0.01);
 
 		// Backing out of the approach zone before the far side returns to the old view.
@@ -561,7 +561,7 @@ public class JobTests
 		Assert.True (C<Image> ("Neg10").color.a < 0.6f && C<Image> ("TapHere").color.a < 0.6f);
 
 		O ("BigStone").transform.position = new Vector3 (3, 4, 5);
-		Wait (0.1f);
+		Wait (Frame);
 		Vector3 toStone = At ("BigStone") - At ("ExcavatorArrow");
 		Vector3 pointing = O ("ExcavatorArrow").transform.rotation * Vector3.forward;
 		Near (0, (pointing - toStone * (1 / toStone.magnitude)).magnitude, 0.01);

@@ -10,7 +10,7 @@ using Xunit;
 /// </summary>
 static class Play
 {
-	const float Frame = 0.1f;
+	public const float Frame = 0.1f;
 
 	// A fresh game at that scene, with LevelNo saved as level (none for 0).
 	public static void Load (int scene, int level = 0)
