@@ -145,7 +145,7 @@ public class SccopExWorking : MonoBehaviour
 			ScoopExcavate.GetComponent<ExcavatorRotation>().enabled = false;
 			// The old machine loses the "Maincar" tag and the cart engine takes it, so only one
 			// object carries that tag at a time.
-			ScoopExcavate.tag = "Unagged";
+			ScoopExcavate.tag = "Untagged";
 			cartengine.tag = "Maincar";
 			
 		}
@@ -167,7 +167,7 @@ public class SccopExWorking : MonoBehaviour
 			ScoopExcavate.GetComponent<Rigidbody>().isKinematic = true;
 			ScoopExcavate.GetComponent<CarMoving>().enabled = false;
 			ScoopExcavate.GetComponent<ExcavatorRotation>().enabled = false;
-			ScoopExcavate.tag = "Unagged";
+			ScoopExcavate.tag = "Untagged";
 			cartengine.tag = "Maincar";
 		}
 
