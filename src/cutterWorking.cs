@@ -16,7 +16,6 @@ public class cutterWorking : MonoBehaviour
 		public GameObject parkingpoint;
 		public GameObject parkingpoint7;
 		public GameObject stones;
-		bool done;
 		bool cutnow;
 		bool parkinplace;
 		public GameObject cutstone;
@@ -56,12 +55,7 @@ public class cutterWorking : MonoBehaviour
 				for (int i=0; i<stones.transform.childCount; i++) {
 						stones.transform.GetChild (i).GetComponent<Rigidbody> ().isKinematic = false;
 				}
-				// done keeps SplitMesh to a single start.
-				if (!done) {
-
-						StartCoroutine (destruct.SplitMesh ());
-						done = true;
-				}
+				StartCoroutine (destruct.SplitMesh ());
 
 				yield return new WaitForSeconds (5.5f);
 			
